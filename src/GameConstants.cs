@@ -17,6 +17,7 @@ public static class GameConstants  {
 
     public static string AdmobRewardedVideoID = "YOUR_ADMOB_REWARDED_VIDEO_ID";
     public static string AdmobIOSRewardedVideoID = "YOUR_ADMOB_REWARDED_VIDEO_ID";
+    public static string AdmobInterstitialID = "YOUR_ADMOB_INTERSTITIAL_ID";
 
     public static string UnityAndroidAdID = "YOUR_UNITY_ANDROID_GAME_ID";
     public static string UnityIOSAdID = "YOUR_UNITY_IOS_GAME_ID";

@@ -41,7 +41,7 @@ public class GamePlayManager : MonoBehaviour {
 		GameConstants.isLevelFail = false;
 		GameConstants.firstObjectiveCleared=false;
 		GameConstants.secondObjectiveCleared=false;
-        if (GameConstants.activeLevel == 10)
+        if (GameConstants.activeLevel == 15)
         {
             nextBtn.SetActive(false);
         }

@@ -119,6 +119,17 @@ public class GameTests
 	}
 
 	[Fact]
+	public void theNextButtonIsHiddenOnlyOnTheLastLevel ()
+	{
+		GameConstants.activeLevel = 15;
+		run ("load GamePlay");
+		Assert.False (shown ("nextBtn"));
+		GameConstants.activeLevel = 10;
+		run ("load GamePlay");
+		Assert.True (shown ("nextBtn"));
+	}
+
+	[Fact]
 	public void theBriefingSlidesInAndBackThenTheUIShowsAndPauseHoldsIt ()
 	{
 		GameConstants.activeLevel = 2;

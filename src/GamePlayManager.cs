@@ -47,7 +47,11 @@ public class GamePlayManager : MonoBehaviour {
         }
         rewardBasedVideoAd = FindObjectOfType(typeof(RewardedVideo)) as RewardedVideo;
         Invoke("RequestRewardedVideo", 1);
+#if UNITY_IOS
+        Advertisement.Initialize(GameConstants.UnityIOSAdID);
+#else
         Advertisement.Initialize(GameConstants.UnityAndroidAdID);
+#endif
         Analytics.LogScreen ("GamePlay");
         Analytics.LogLevelStart (GameConstants.activeLevel);
 
@@ -238,7 +242,6 @@ public class GamePlayManager : MonoBehaviour {
 
 
 	public void gotoNextLevel(){
-		nextLevel ();
 		SceneManager.LoadScene("GamePlay");
 	}
 

@@ -17,7 +17,11 @@ public class RewardedVideo : MonoBehaviour
 
 	public void RequestRewardBasedVideo ()
 	{
+#if UNITY_IOS
+		RewardBasedVideoAd.Instance.LoadAd (new AdRequest.Builder ().Build (), GameConstants.AdmobIOSRewardedVideoID);
+#else
 		RewardBasedVideoAd.Instance.LoadAd (new AdRequest.Builder ().Build (), GameConstants.AdmobRewardedVideoID);
+#endif
 	}
 
 	public void showAdmobRewardedVideo ()

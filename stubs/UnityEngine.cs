@@ -69,6 +69,14 @@ namespace UnityEngine
 		}
 	}
 
+	public static class Mathf
+	{
+		public static int Clamp (int value, int min, int max)
+		{
+			return value < min ? min : value > max ? max : value;
+		}
+	}
+
 	public class GameObject : Object
 	{
 		internal static List<GameObject> all = new List<GameObject> ();

@@ -201,7 +201,7 @@ public class GameTests
 		run ("GamePlayManager GameOver", "GamePlayManager restartGameFail");
 		Assert.True (shown ("level4"));
 		Assert.False (shown ("levelFailPanel"));
-		run ("GamePlayManager gotoNextLevel");
+		run ("GamePlayManager LevelComplete", "GamePlayManager gotoNextLevel");
 		Assert.True (shown ("level5"));
 		var output = run ("GamePlayManager toMainMenu");
 		Assert.False (shown ("GamePlayManager"));
